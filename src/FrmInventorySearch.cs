@@ -1,6 +1,10 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Drawing;
 using System.ComponentModel;
+using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 
 namespace EvtaDor.BizPeri.Client.WinUI
@@ -53,12 +57,32 @@ namespace EvtaDor.BizPeri.Client.WinUI
 		/// </summary>
 		private System.ComponentModel.IContainer components;
 
+		/// <summary>
+		/// Products and stock movements, read from StockData.xml beside the program.
+		/// </summary>
+		private DataSet stock = new DataSet();
+
 		public FrmInventorySearch()
 		{
 			//
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
+
+			this.stock.ReadXml(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StockData.xml"));
+			DataTable products = this.stock.Tables["Product"];
+			products.PrimaryKey = new DataColumn[] { products.Columns["ProductNo"] };
+			this.cbLocation.Items.Add("全部");
+			foreach (DataRow warehouse in this.stock.Tables["Movement"].DefaultView.ToTable(true, "Warehouse").Rows)
+			{
+				this.cbLocation.Items.Add(warehouse[0]);
+			}
+			foreach (DataRow type in new DataView(products, "", "TypeNo", DataViewRowState.CurrentRows).ToTable(true, "TypeNo").Rows)
+			{
+				this.cbType1.Items.Add(type[0]);
+				this.cbType2.Items.Add(type[0]);
+			}
+			this.cbLocation.SelectedIndex = 0;
 		}
 
 		/// <summary>
@@ -230,12 +254,14 @@ namespace EvtaDor.BizPeri.Client.WinUI
 																												   this.dataGridTextBoxColumn11,
 																												   this.dataGridTextBoxColumn12});
 			this.dataGridTableStyle1.HeaderForeColor = System.Drawing.SystemColors.ControlText;
+			this.dataGridTableStyle1.MappingName = "库存异动";
 			// 
 			// dataGridTextBoxColumn1
 			// 
 			this.dataGridTextBoxColumn1.Format = "";
 			this.dataGridTextBoxColumn1.FormatInfo = null;
 			this.dataGridTextBoxColumn1.HeaderText = "产品编号";
+			this.dataGridTextBoxColumn1.MappingName = "产品编号";
 			this.dataGridTextBoxColumn1.Width = 135;
 			// 
 			// dataGridTextBoxColumn2
@@ -243,6 +269,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn2.Format = "";
 			this.dataGridTextBoxColumn2.FormatInfo = null;
 			this.dataGridTextBoxColumn2.HeaderText = "产品名称";
+			this.dataGridTextBoxColumn2.MappingName = "产品名称";
 			this.dataGridTextBoxColumn2.Width = 135;
 			// 
 			// dataGridTextBoxColumn15
@@ -250,6 +277,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn15.Format = "";
 			this.dataGridTextBoxColumn15.FormatInfo = null;
 			this.dataGridTextBoxColumn15.HeaderText = "产品大类";
+			this.dataGridTextBoxColumn15.MappingName = "产品大类";
 			this.dataGridTextBoxColumn15.NullText = "";
 			this.dataGridTextBoxColumn15.Width = 75;
 			// 
@@ -258,6 +286,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn4.Format = "";
 			this.dataGridTextBoxColumn4.FormatInfo = null;
 			this.dataGridTextBoxColumn4.HeaderText = "库位编号";
+			this.dataGridTextBoxColumn4.MappingName = "库位编号";
 			this.dataGridTextBoxColumn4.Width = 75;
 			// 
 			// dataGridTextBoxColumn3
@@ -266,6 +295,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn3.Format = "F2";
 			this.dataGridTextBoxColumn3.FormatInfo = null;
 			this.dataGridTextBoxColumn3.HeaderText = "期初库存";
+			this.dataGridTextBoxColumn3.MappingName = "期初库存";
 			this.dataGridTextBoxColumn3.Width = 75;
 			// 
 			// dataGridTextBoxColumn5
@@ -274,6 +304,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn5.Format = "F2";
 			this.dataGridTextBoxColumn5.FormatInfo = null;
 			this.dataGridTextBoxColumn5.HeaderText = "销售出";
+			this.dataGridTextBoxColumn5.MappingName = "销售出";
 			this.dataGridTextBoxColumn5.Width = 75;
 			// 
 			// dataGridTextBoxColumn6
@@ -282,6 +313,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn6.Format = "F2";
 			this.dataGridTextBoxColumn6.FormatInfo = null;
 			this.dataGridTextBoxColumn6.HeaderText = "异动出";
+			this.dataGridTextBoxColumn6.MappingName = "异动出";
 			this.dataGridTextBoxColumn6.Width = 75;
 			// 
 			// dataGridTextBoxColumn8
@@ -290,6 +322,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn8.Format = "F2";
 			this.dataGridTextBoxColumn8.FormatInfo = null;
 			this.dataGridTextBoxColumn8.HeaderText = "采购入";
+			this.dataGridTextBoxColumn8.MappingName = "采购入";
 			this.dataGridTextBoxColumn8.Width = 75;
 			// 
 			// dataGridTextBoxColumn9
@@ -298,6 +331,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn9.Format = "F2";
 			this.dataGridTextBoxColumn9.FormatInfo = null;
 			this.dataGridTextBoxColumn9.HeaderText = "异动入";
+			this.dataGridTextBoxColumn9.MappingName = "异动入";
 			this.dataGridTextBoxColumn9.Width = 75;
 			// 
 			// dataGridTextBoxColumn10
@@ -306,6 +340,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn10.Format = "F2";
 			this.dataGridTextBoxColumn10.FormatInfo = null;
 			this.dataGridTextBoxColumn10.HeaderText = "盘盈";
+			this.dataGridTextBoxColumn10.MappingName = "盘盈";
 			this.dataGridTextBoxColumn10.Width = 50;
 			// 
 			// dataGridTextBoxColumn11
@@ -314,6 +349,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn11.Format = "F2";
 			this.dataGridTextBoxColumn11.FormatInfo = null;
 			this.dataGridTextBoxColumn11.HeaderText = "盘亏";
+			this.dataGridTextBoxColumn11.MappingName = "盘亏";
 			this.dataGridTextBoxColumn11.Width = 50;
 			// 
 			// dataGridTextBoxColumn12
@@ -322,6 +358,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.dataGridTextBoxColumn12.Format = "F2";
 			this.dataGridTextBoxColumn12.FormatInfo = null;
 			this.dataGridTextBoxColumn12.HeaderText = "现有库存";
+			this.dataGridTextBoxColumn12.MappingName = "现有库存";
 			this.dataGridTextBoxColumn12.Width = 75;
 			// 
 			// pnlLeft
@@ -458,6 +495,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.btnEmpty.Size = new System.Drawing.Size(60, 23);
 			this.btnEmpty.TabIndex = 6;
 			this.btnEmpty.Text = "清空";
+			this.btnEmpty.Click += new System.EventHandler(this.btnEmpty_Click);
 			// 
 			// btnAction
 			// 
@@ -467,6 +505,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.btnAction.Size = new System.Drawing.Size(60, 23);
 			this.btnAction.TabIndex = 5;
 			this.btnAction.Text = "统计";
+			this.btnAction.Click += new System.EventHandler(this.btnAction_Click);
 			// 
 			// ikLabel1
 			// 
@@ -570,6 +609,92 @@ namespace EvtaDor.BizPeri.Client.WinUI
 				this.tbLocationNo1.ReadOnly = false;
 				this.tbLocationNo2.ReadOnly = false;
 			}
+		}
+
+		/// <summary>
+		/// One row per product and location: the stock before the start date, each kind of movement
+		/// from the start date to the end date, both included, and the stock at the end date.
+		/// </summary>
+		private void btnAction_Click(object sender, System.EventArgs e)
+		{
+			DataTable result = new DataTable(this.dataGridTableStyle1.MappingName);
+			foreach (DataGridTextBoxColumn column in this.dataGridTableStyle1.GridColumnStyles)
+			{
+				DataColumn field = result.Columns.Add(column.MappingName);
+				if (column.Format == "F2")
+				{
+					field.DataType = typeof(decimal);
+					field.DefaultValue = 0m;
+				}
+			}
+			result.PrimaryKey = new DataColumn[] { result.Columns["产品编号"], result.Columns["库位编号"] };
+
+			string[] outKinds = { "销售出", "异动出", "盘亏" };
+			string warehouse = this.cbLocation.SelectedItem.ToString();
+			DateTime start = this.StartDate.Value.Date;
+			DateTime end = this.EndDate.Value.Date;
+			ArrayList changed = new ArrayList();
+			foreach (DataRow move in this.stock.Tables["Movement"].Rows)
+			{
+				DataRow product = this.stock.Tables["Product"].Rows.Find(move["ProductNo"]);
+				string location = (string)move["LocationNo"];
+				string type = (string)product["TypeNo"];
+				DateTime date = DateTime.Parse((string)move["MoveDate"], CultureInfo.InvariantCulture);
+				if ((warehouse != "全部" && warehouse != (string)move["Warehouse"]) || date > end
+					|| !InRange(location, this.tbLocationNo1.CValue, this.tbLocationNo2.CValue)
+					|| !InRange(type, this.cbType1.Text, this.cbType2.Text))
+				{
+					continue;
+				}
+
+				DataRow row = result.Rows.Find(new object[] { move["ProductNo"], location });
+				if (row == null)
+				{
+					row = result.Rows.Add(new object[] { move["ProductNo"], product["ProductName"], type, location });
+				}
+				string kind = (string)move["Kind"];
+				decimal quantity = decimal.Parse((string)move["Qty"], CultureInfo.InvariantCulture);
+				decimal net = Array.IndexOf(outKinds, kind) < 0 ? quantity : -quantity;
+				if (date < start)
+				{
+					row["期初库存"] = (decimal)row["期初库存"] + net;
+				}
+				else
+				{
+					row[kind] = (decimal)row[kind] + quantity;
+					changed.Add(row);
+				}
+				row["现有库存"] = (decimal)row["现有库存"] + net;
+			}
+
+			if (this.ckSuspend.Checked)
+			{
+				foreach (DataRow row in result.Select())
+				{
+					if (!changed.Contains(row))
+					{
+						result.Rows.Remove(row);
+					}
+				}
+			}
+			this.dgProduct.DataSource = result;
+		}
+
+		/// <summary>
+		/// Whether value lies from from to to, both included; an empty bound leaves that side open.
+		/// </summary>
+		private static bool InRange(string value, string from, string to)
+		{
+			return (from == "" || string.CompareOrdinal(value, from) >= 0) && (to == "" || string.CompareOrdinal(value, to) <= 0);
+		}
+
+		private void btnEmpty_Click(object sender, System.EventArgs e)
+		{
+			// Choosing "全部" again empties and locks both location numbers.
+			this.cbLocation.SelectedIndex = 0;
+			this.cbType1.Text = "";
+			this.cbType2.Text = "";
+			this.ckSuspend.Checked = false;
 		}
 		
 	}
