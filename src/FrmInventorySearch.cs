@@ -18,7 +18,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 		private Infoking.Common.Windows.Control.IKPanel pnlBottom;
 		private Infoking.BizPeri.Windows.Control.IKGradualLabel ikGradualLabel1;
 		private Infoking.Common.Windows.Control.IKPanel pnlLeft;
-		private Infoking.Common.Windows.Control.IKLabel lbShortName;
+		private Infoking.Common.Windows.Control.IKLabel lbStartDate;
 		private Infoking.Common.Windows.Control.IKLabel ikLabel1;
 		private Infoking.Common.Windows.Control.IKButton btnEmpty;
 		private Infoking.Common.Windows.Control.IKButton btnAction;
@@ -142,7 +142,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.btnAction = new Infoking.Common.Windows.Control.IKButton();
 			this.ikLabel1 = new Infoking.Common.Windows.Control.IKLabel();
 			this.EndDate = new Infoking.Common.Windows.Control.IKDateTimePicker();
-			this.lbShortName = new Infoking.Common.Windows.Control.IKLabel();
+			this.lbStartDate = new Infoking.Common.Windows.Control.IKLabel();
 			this.StartDate = new Infoking.Common.Windows.Control.IKDateTimePicker();
 			this.ckSuspend = new Infoking.Common.Windows.Control.IKCheckBox();
 			this.ikGradualLabel1 = new Infoking.BizPeri.Windows.Control.IKGradualLabel(this.components);
@@ -378,7 +378,7 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.pnlLeft.Controls.Add(this.btnAction);
 			this.pnlLeft.Controls.Add(this.ikLabel1);
 			this.pnlLeft.Controls.Add(this.EndDate);
-			this.pnlLeft.Controls.Add(this.lbShortName);
+			this.pnlLeft.Controls.Add(this.lbStartDate);
 			this.pnlLeft.Controls.Add(this.StartDate);
 			this.pnlLeft.Controls.Add(this.ckSuspend);
 			this.pnlLeft.Dock = System.Windows.Forms.DockStyle.Left;
@@ -525,15 +525,15 @@ namespace EvtaDor.BizPeri.Client.WinUI
 			this.EndDate.TabIndex = 4;
 			this.EndDate.Value = new System.DateTime(2005, 11, 9, 15, 27, 41, 281);
 			// 
-			// lbShortName
+			// lbStartDate
 			// 
-			this.lbShortName.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.lbShortName.Location = new System.Drawing.Point(8, 280);
-			this.lbShortName.Name = "lbShortName";
-			this.lbShortName.Size = new System.Drawing.Size(76, 16);
-			this.lbShortName.TabIndex = 1;
-			this.lbShortName.Text = "起始日期：";
-			this.lbShortName.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lbStartDate.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.lbStartDate.Location = new System.Drawing.Point(8, 280);
+			this.lbStartDate.Name = "lbStartDate";
+			this.lbStartDate.Size = new System.Drawing.Size(76, 16);
+			this.lbStartDate.TabIndex = 1;
+			this.lbStartDate.Text = "起始日期：";
+			this.lbStartDate.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// StartDate
 			// 
